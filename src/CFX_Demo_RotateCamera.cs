@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class CFX_Demo_RotateCamera : MonoBehaviour
+{
+	/// <summary>
+	/// Static, so toggling it pauses or resumes every rotating camera at once.
+	/// </summary>
+	public static bool rotating = true;
+	public Transform rotationCenter;
+	public float speed = 30;
+
+	void Update()
+	{
+		if(rotating)
+			transform.RotateAround(rotationCenter.position, Vector3.up, speed * Time.deltaTime);
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Implemented by something that can be upgraded.
+/// </summary>
+public interface IFish
+{
+	void upFish ();
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using Org.Landator.DraveDor;
+
+/// <summary>
+/// Fish upgrade scene; its only exit goes back to the mission goal screen.
+/// </summary>
+public class SelectFishUper : MonoBehaviour
+{
+
+	public void onStartClick(){
+		
+		Singleton<SoundManager>.Instance.playSeButton(gameObject);
+		
+		Singleton<GSceneManager>.Instance.loadScene("MissionInfo");
+	}
+}
