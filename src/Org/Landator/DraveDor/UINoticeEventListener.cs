@@ -263,5 +263,49 @@ namespace Org.Landator.DraveDor
 			return listener;
 		}
 	}
+
+	//-------------------------------------------------------------------------
+	//	按下的时候回调
+	//-------------------------------------------------------------------------
+	public class UIDownEventListener : MonoBehaviour, IPointerDownHandler
+	{
+		public delegate void EventDelegate(PointerEventData eventData);
+		public EventDelegate onDown;
+		
+		public void OnPointerDown(PointerEventData eventData)
+		{
+			if (onDown != null) 
+				onDown(eventData);
+		}
+		
+		static public UIDownEventListener Get(GameObject go)
+		{
+			UIDownEventListener listener = go.GetComponent<UIDownEventListener>() as UIDownEventListener;
+			if (listener == null) listener = go.AddComponent<UIDownEventListener>();
+			return listener;
+		}
+	}
+
+	//-------------------------------------------------------------------------
+	//	点击的时候回调
+	//-------------------------------------------------------------------------
+	public class UIClickEventListener : MonoBehaviour, IPointerClickHandler
+	{
+		public delegate void EventDelegate(PointerEventData eventData);
+		public EventDelegate onClick;
+		
+		public void OnPointerClick(PointerEventData eventData)
+		{
+			if (onClick != null) 
+				onClick(eventData);
+		}
+		
+		static public UIClickEventListener Get(GameObject go)
+		{
+			UIClickEventListener listener = go.GetComponent<UIClickEventListener>() as UIClickEventListener;
+			if (listener == null) listener = go.AddComponent<UIClickEventListener>();
+			return listener;
+		}
+	}
 	
 }
