@@ -190,15 +190,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random random = new System.Random();
-
-		/// <summary>
-		/// Seeds the generator, for a repeatable run.
-		/// </summary>
-		public static void InitState(int seed)
-		{
-			random = new System.Random(seed);
-		}
+		static readonly System.Random random = new System.Random();
 
 		/// <summary>
 		/// Inclusive of both ends.
