@@ -1,5 +1,8 @@
+using System.Reflection;
 using DG.Tweening;
+using Org.Landator.DraveDor;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine stand-in is one process-wide world, so tests run one at a time.
@@ -7,6 +10,23 @@ using Xunit;
 
 public class EngineSceneTests
 {
+	/// <summary>
+	/// Sets a field as the inspector would, private or inherited.
+	/// </summary>
+	static void wire(object target, string field, object value)
+	{
+		for (System.Type t = target.GetType(); t != null; t = t.BaseType)
+		{
+			FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+			if (f != null)
+			{
+				f.SetValue(target, value);
+				return;
+			}
+		}
+		throw new System.MissingFieldException(target.GetType().Name, field);
+	}
+
 	[Fact]
 	public void enemyFollowingItsPathIntoTheBoxIsRecycled()
 	{
@@ -33,5 +53,75 @@ public class EngineSceneTests
 		EngineHost.run(1.1f);
 		Assert.True(fish == null);
 		Assert.True(box != null);
+	}
+
+	[Fact]
+	public void caughtFishFliesToTheBoxAndIsCountedWhenItsTweenCompletes()
+	{
+		EngineHost.reset();
+		typeof(Res).GetField("isInited", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+		var manager = new GameObject("Manager");
+		manager.SetActive(false);
+		var res = manager.AddComponent<Res>();
+		wire(res, "managerThisObj", manager);
+		res.txtAsset = new TextAsset("id,area,time,set,title,target,mission,desc");
+		res.bgm = new[] { new AudioClip("bgm") };
+		res.se = manager.AddComponent<ResSe>();
+		res.se.seWater = new AudioClip("water");
+		manager.AddComponent<SoundManager>();
+		manager.AddComponent<ResultManager>();
+		manager.SetActive(true);
+
+		var camera = new GameObject("Main Camera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
+		var box = new GameObject("Box");
+		box.transform.position = new Vector3(4, 2, 0);
+		new GameObject("txtMission").AddComponent<Text>();
+
+		// The level set-up in GameManager.Start is not part of this catch, so it stays disabled.
+		var game = new GameObject("GameManager");
+		game.SetActive(false);
+		var gameManager = game.AddComponent<GameManager>();
+		gameManager.enabled = false;
+		gameManager.engryBar = game.AddComponent<UISlider>();
+		game.AddComponent<Slider>();
+		wire(gameManager, "txtMoney", game.AddComponent<Text>());
+		wire(gameManager, "aniTime", game.AddComponent<Animator>());
+		var mission = game.AddComponent<Mission>();
+		var target = game.AddComponent<MissionTarget>();
+		target.setCommand("catch_fish");
+		target.setNumNeed(2);
+		mission._targets = new[] { target };
+		game.AddComponent<MissionManager>();
+		game.SetActive(true);
+		mission.init();
+
+		var fishObj = new GameObject("Fish");
+		fishObj.SetActive(false);
+		fishObj.tag = "Enemy";
+		fishObj.AddComponent<Collider>();
+		fishObj.AddComponent<Rigidbody>();
+		var fish = fishObj.AddComponent<Fish>();
+		fish.autoMove = fishObj.AddComponent<AutoMove>();
+		wire(fish, "ani", fishObj.AddComponent<Animator>());
+		wire(fish, "_fishName", "Carp");
+		wire(fish, "_money", 7);
+		fish._HP = 1;
+		fishObj.SetActive(true);
+
+		EngineHost.step();
+		fish.upFish();
+		EngineHost.run(0.5f);
+		Assert.True(fishObj != null);
+		Assert.True(fishObj.GetComponent<AutoMove>() == null);
+		Assert.InRange(fishObj.transform.position.x, 1f, 3.9f);
+
+		EngineHost.run(0.8f);
+		Assert.True(fishObj == null);
+		Assert.Equal(1, target.getNowCount());
+		Assert.Equal("7", ((Text)typeof(GameManager).GetField("txtMoney", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(gameManager)).text);
+		Bundle.create("GameResult").put<float>("Time", 0);
+		Assert.StartsWith("Carp: 1\n", ResultManager.Instance.ToString());
 	}
 }
