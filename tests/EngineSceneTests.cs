@@ -86,7 +86,8 @@ public class EngineSceneTests
 		gameManager.enabled = false;
 		gameManager.engryBar = game.AddComponent<UISlider>();
 		game.AddComponent<Slider>();
-		wire(gameManager, "txtMoney", game.AddComponent<Text>());
+		var txtMoney = game.AddComponent<Text>();
+		wire(gameManager, "txtMoney", txtMoney);
 		wire(gameManager, "aniTime", game.AddComponent<Animator>());
 		var mission = game.AddComponent<Mission>();
 		var target = game.AddComponent<MissionTarget>();
@@ -120,7 +121,7 @@ public class EngineSceneTests
 		EngineHost.run(0.8f);
 		Assert.True(fishObj == null);
 		Assert.Equal(1, target.getNowCount());
-		Assert.Equal("7", ((Text)typeof(GameManager).GetField("txtMoney", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(gameManager)).text);
+		Assert.Equal("7", txtMoney.text);
 		Bundle.create("GameResult").put<float>("Time", 0);
 		Assert.StartsWith("Carp: 1\n", ResultManager.Instance.ToString());
 	}

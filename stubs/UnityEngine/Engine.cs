@@ -68,9 +68,9 @@ namespace UnityEngine
 		{
 			get
 			{
-				foreach (GameObject go in EngineHost.liveObjects())
-					if (go.activeInHierarchy && go.tag == "MainCamera" && go.GetComponent<Camera>() != null)
-						return go.GetComponent<Camera>();
+				foreach (Camera c in EngineHost.activeComponents<Camera>())
+					if (c.tag == "MainCamera")
+						return c;
 				return null;
 			}
 		}

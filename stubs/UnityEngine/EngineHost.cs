@@ -38,6 +38,18 @@ namespace UnityEngine
 		}
 
 		/// <summary>
+		/// Components of type T on active scene objects, in scene order.
+		/// </summary>
+		internal static IEnumerable<T> activeComponents<T>() where T : class
+		{
+			foreach (GameObject go in liveObjects())
+				if (go.activeInHierarchy)
+					foreach (Component c in go.components)
+						if (c is T t && !c.destroyed)
+							yield return t;
+		}
+
+		/// <summary>
 		/// Active scene objects, for the host's renderer.
 		/// </summary>
 		public static List<GameObject> sceneObjects()
@@ -131,11 +143,9 @@ namespace UnityEngine
 		static List<MonoBehaviour> behaviours()
 		{
 			var list = new List<MonoBehaviour>();
-			foreach (GameObject go in liveObjects())
-				if (go.activeInHierarchy)
-					foreach (Component c in go.components)
-						if (c is MonoBehaviour m && m.enabled && m.awoken && !m.destroyed)
-							list.Add(m);
+			foreach (MonoBehaviour m in activeComponents<MonoBehaviour>())
+				if (m.enabled && m.awoken)
+					list.Add(m);
 			return list;
 		}
 

@@ -67,11 +67,9 @@ namespace UnityEngine
 		static List<Collider> colliders()
 		{
 			var list = new List<Collider>();
-			foreach (GameObject go in EngineHost.liveObjects())
-				if (go.activeInHierarchy)
-					foreach (Component c in go.components)
-						if (c is Collider col && col.enabled && !col.destroyed)
-							list.Add(col);
+			foreach (Collider col in EngineHost.activeComponents<Collider>())
+				if (col.enabled)
+					list.Add(col);
 			return list;
 		}
 
