@@ -24,6 +24,7 @@ public class GameBossManager : Singleton<GameManager>
 
 		var missionList = FindObjectOfType<MissionList>();
 		missionList.readyGame();
+		status = enumStatus.Playing;
 	}
 
 	private void FixedUpdate()

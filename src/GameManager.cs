@@ -51,6 +51,7 @@ public class GameManager : Singleton<GameManager>
 
 		var missionList = FindObjectOfType<MissionList>();
 		missionList.readyGame();
+		status = enumStatus.Playing;
 	}
 
 	private void FixedUpdate()

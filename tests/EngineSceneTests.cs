@@ -1,32 +1,15 @@
-using System.Reflection;
 using DG.Tweening;
 using Org.Landator.DraveDor;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestScene;
 
 // The engine stand-in is one process-wide world, so tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class EngineSceneTests
 {
-	/// <summary>
-	/// Sets a field as the inspector would, private or inherited.
-	/// </summary>
-	static void wire(object target, string field, object value)
-	{
-		for (System.Type t = target.GetType(); t != null; t = t.BaseType)
-		{
-			FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-			if (f != null)
-			{
-				f.SetValue(target, value);
-				return;
-			}
-		}
-		throw new System.MissingFieldException(target.GetType().Name, field);
-	}
-
 	[Fact]
 	public void enemyFollowingItsPathIntoTheBoxIsRecycled()
 	{
@@ -58,19 +41,8 @@ public class EngineSceneTests
 	[Fact]
 	public void caughtFishFliesToTheBoxAndIsCountedWhenItsTweenCompletes()
 	{
-		EngineHost.reset();
-		typeof(Res).GetField("isInited", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
-		var manager = new GameObject("Manager");
-		manager.SetActive(false);
-		var res = manager.AddComponent<Res>();
-		wire(res, "managerThisObj", manager);
-		res.txtAsset = new TextAsset("id,area,time,set,title,target,mission,desc");
-		res.bgm = new[] { new AudioClip("bgm") };
-		res.se = manager.AddComponent<ResSe>();
+		Res res = manager("id,area,time,set,title,target,mission,desc");
 		res.se.seWater = new AudioClip("water");
-		manager.AddComponent<SoundManager>();
-		manager.AddComponent<ResultManager>();
-		manager.SetActive(true);
 
 		var camera = new GameObject("Main Camera");
 		camera.tag = "MainCamera";

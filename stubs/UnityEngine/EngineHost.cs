@@ -86,7 +86,7 @@ namespace UnityEngine
 		public static void reset()
 		{
 			foreach (GameObject go in allObjects.ToArray())
-				if (go.transform.parent == null)
+				if (!go.destroyed && go.transform.parent == null)
 					go.destroyNow();
 			allObjects.Clear();
 			pendingDestroys.Clear();
