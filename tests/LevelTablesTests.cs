@@ -15,9 +15,10 @@ public class LevelTablesTests
 	}
 
 	[Fact]
-	public void shippedTablesGiveTheAreasLevelsMissionsStarGoalsAndSpawnSchedules()
+	public void gameStartsPlayingFromTheShippedTablesAreasLevelsMissionsStarGoalsTimeAndSpawnSchedules()
 	{
-		Res res = manager(table("Levels.csv"));
+		string levels = table("Levels.csv");
+		Res res = manager(levels);
 		res.fishPrefab = new GameObject[3];
 		Assert.Equal(new[] { 1, 2 }, res.scenes.Select(s => s.ID));
 		Assert.Equal(new[] { "Pond", "Reef" }, res.scenes[0].levels.Select(l => l.title));
@@ -27,17 +28,19 @@ public class LevelTablesTests
 		var listObj = new GameObject("MissionList");
 		listObj.SetActive(false);
 		var list = listObj.AddComponent<MissionList>();
-		list.txtAsset = new TextAsset(table("Levels.csv"));
+		list.txtAsset = new TextAsset(levels);
 		list.txtDetailAsset = new TextAsset(table("LevelDetails.csv"));
 		listObj.SetActive(true);
 		Bundle.create("SelectMission").put("SelectMission", res.scenes[0].levels[0]);
 		var game = new GameObject("GameManager");
 		game.SetActive(false);
 		var gameManager = game.AddComponent<GameManager>();
-		wire(gameManager, "txtTime", game.AddComponent<Text>());
+		var txtTime = game.AddComponent<Text>();
+		wire(gameManager, "txtTime", txtTime);
 		game.SetActive(true);
 		EngineHost.step();
 
+		Assert.Equal(GameManager.enumStatus.Playing, gameManager.status);
 		Assert.InRange(gameManager.timeNow, 59.9f, 60f);
 		MissionTarget[] missions = UnityEngine.Object.FindObjectOfType<Mission>()._targets;
 		Assert.Equal("Catch 5 fish", Assert.Single(missions).description);
@@ -50,5 +53,9 @@ public class LevelTablesTests
 		Assert.Equal(new object[] { 0f, 30f, "abcd", 3, 5, 3f, 1 },
 			new object[] { first.start_time, first.end_time, first.area, first.start_num, first.max_num, first.update_time, first.once_num });
 		Assert.Equal("Borner_2(2)", list.findFishBorner(first.next).name);
+
+		EngineHost.run(1f);
+		Assert.InRange(gameManager.timeNow, 58.9f, 59.0f);
+		Assert.Equal("58", txtTime.text);
 	}
 }

@@ -133,32 +133,4 @@ public class OwnClassesTests
 		EngineHost.step();
 		Assert.True(prop == null);
 	}
-
-	[Fact]
-	public void gameStartsPlayingAndItsClockRunsFromTheLevelTime()
-	{
-		manager(levels);
-		new GameObject("txtMission").AddComponent<Text>();
-		var listObj = new GameObject("MissionList");
-		listObj.SetActive(false);
-		var list = listObj.AddComponent<MissionList>();
-		list.txtAsset = new TextAsset(levels);
-		list.txtDetailAsset = new TextAsset("sn,set_id,fish_id,start_time,end_time,area,start_num,max_num,update_time,once_num,next");
-		listObj.SetActive(true);
-		var level = new GameObject("Level").AddComponent<LevelData>();
-		level.id = "1";
-		Bundle.create("SelectMission").put("SelectMission", level);
-		var game = new GameObject("GameManager");
-		game.SetActive(false);
-		var gameManager = game.AddComponent<GameManager>();
-		var txtTime = game.AddComponent<Text>();
-		wire(gameManager, "txtTime", txtTime);
-		game.SetActive(true);
-
-		EngineHost.step();
-		Assert.Equal(GameManager.enumStatus.Playing, gameManager.status);
-		EngineHost.run(1f);
-		Assert.InRange(gameManager.timeNow, 58.9f, 59.0f);
-		Assert.Equal("58", txtTime.text);
-	}
 }
