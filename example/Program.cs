@@ -147,6 +147,14 @@ public static class Program
 	}
 
 	/// <summary>
+	/// A text on one line, its line breaks shown as " | ".
+	/// </summary>
+	static string quoted(string text)
+	{
+		return "\"" + text.TrimEnd('\n').Replace("\n", " | ") + "\"";
+	}
+
+	/// <summary>
 	/// What a plain renderer would draw: each active object that shows something, numbered when
 	/// its name repeats, then the GUI labels.
 	/// </summary>
@@ -177,11 +185,11 @@ public static class Program
 				parts.Add(string.Format(CultureInfo.InvariantCulture, "bar {0:0.00}", slider.value));
 			Text text = go.GetComponent<Text>();
 			if (text != null)
-				parts.Add("\"" + text.text.TrimEnd('\n').Replace("\n", " | ") + "\"");
+				parts.Add(quoted(text.text));
 			if (parts.Count > 0)
 				Console.WriteLine("  " + name + (seen[name] > 1 ? " " + seen[name] : "") + ": " + string.Join(", ", parts));
 		}
 		foreach (string label in EngineHost.guiLabels)
-			Console.WriteLine("  label: \"" + label.TrimEnd('\n').Replace("\n", " | ") + "\"");
+			Console.WriteLine("  label: " + quoted(label));
 	}
 }

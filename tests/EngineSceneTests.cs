@@ -3,6 +3,7 @@ using Org.Landator.DraveDor;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Scenes;
 using static TestScene;
 
 // The engine stand-in is one process-wide world, so tests run one at a time.

@@ -5,6 +5,7 @@ using Org.Landator.DraveDor;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Scenes;
 using static TestScene;
 
 public class LevelTablesTests

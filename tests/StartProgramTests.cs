@@ -1,5 +1,4 @@
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -10,7 +9,7 @@ public class StartProgramTests
 	{
 		EngineHost.playerPrefsPath = Path.Combine(Path.GetTempPath(), "start-program-test.playerprefs");
 		File.Delete(EngineHost.playerPrefsPath);
-		typeof(Res).GetField("isInited", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+		TestScene.resetRes();
 		Program.start();
 		foreach (string line in new[] { "press BtnStart", "press BtnSelect", "click LevelItem", "press BtnStart" })
 			Program.command(line);

@@ -3,25 +3,17 @@ using Org.Landator.DraveDor;
 using UnityEngine;
 
 /// <summary>
-/// What the scenes of the tests share: inspector wiring and the kept Manager object.
+/// What the scenes of the tests share: the kept Manager object; inspector wiring is the start
+/// program's Scenes.wire.
 /// </summary>
 static class TestScene
 {
 	/// <summary>
-	/// Sets a field as the inspector would, private or inherited.
+	/// Res's once-a-process setup runs again, as in a new process.
 	/// </summary>
-	public static void wire(object target, string field, object value)
+	public static void resetRes()
 	{
-		for (System.Type t = target.GetType(); t != null; t = t.BaseType)
-		{
-			FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-			if (f != null)
-			{
-				f.SetValue(target, value);
-				return;
-			}
-		}
-		throw new System.MissingFieldException(target.GetType().Name, field);
+		typeof(Res).GetField("isInited", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
 	}
 
 	/// <summary>
@@ -31,11 +23,11 @@ static class TestScene
 	public static Res manager(string levels)
 	{
 		EngineHost.reset();
-		typeof(Res).GetField("isInited", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+		resetRes();
 		var manager = new GameObject("Manager");
 		manager.SetActive(false);
 		var res = manager.AddComponent<Res>();
-		wire(res, "managerThisObj", manager);
+		Scenes.wire(res, "managerThisObj", manager);
 		res.txtAsset = new TextAsset(levels);
 		res.bgm = new[] { new AudioClip("bgm") };
 		res.se = manager.AddComponent<ResSe>();
