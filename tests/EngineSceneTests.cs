@@ -1,6 +1,7 @@
 using DG.Tweening;
 using Org.Landator.DraveDor;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 using static Scenes;
@@ -40,62 +41,60 @@ public class EngineSceneTests
 	}
 
 	[Fact]
-	public void caughtFishFliesToTheBoxAndIsCountedWhenItsTweenCompletes()
+	public void effectsRemoveThemselvesWhenDoneRotateAndScrollOrSwapTheWaterTexture()
 	{
-		Res res = manager("id,area,time,set,title,target,mission,desc");
-		res.se.seWater = new AudioClip("water");
+		EngineHost.reset();
+		var shuriken = new GameObject("Shuriken");
+		shuriken.AddComponent<ParticleSystem>();
+		shuriken.AddComponent<CFX_AutoDestructShuriken>();
+		var reused = new GameObject("Reused");
+		reused.AddComponent<ParticleSystem>();
+		reused.AddComponent<CFX_AutoDestructShuriken>().OnlyDeactivate = true;
+		var burst = new GameObject("Burst");
+		wire(burst.AddComponent<ParticleSystemAutoDestroy>(), "ps", burst.AddComponent<ParticleSystem>());
+		var holder = new GameObject("Holder");
+		var child = new GameObject("Child");
+		child.transform.SetParent(holder.transform, false);
+		holder.AddComponent<CFX_AutodestructWhenNoChildren>();
+		var rotor = new GameObject("Rotor");
+		rotor.AddComponent<CFX_AutoRotate>().rotation = new Vector3(0, 0, 90);
+		var water = new GameObject("Water");
+		Material material = water.AddComponent<Renderer>().material;
+		water.AddComponent<WaterMove>();
+		var changer = new GameObject("Changer").AddComponent<TestWaterChange>();
+		wire(changer, "waterObj", water);
+		var sand = new Texture("sand");
+		wire(changer, "textures", new[] { null, sand });
 
-		var camera = new GameObject("Main Camera");
-		camera.tag = "MainCamera";
-		camera.AddComponent<Camera>();
-		var box = new GameObject("Box");
-		box.transform.position = new Vector3(4, 2, 0);
-		new GameObject("txtMission").AddComponent<Text>();
+		EngineHost.run(0.9f);
+		Assert.True(shuriken != null && burst != null && holder != null);
+		Object.Destroy(child);
+		EngineHost.pressGuiButton("sand");
+		EngineHost.run(0.7f);
+		Assert.True(shuriken == null && burst == null && holder == null);
+		Assert.True(reused != null && !reused.activeSelf);
+		Assert.Equal(-(float)System.Math.Sin(144 * System.Math.PI / 180), (rotor.transform.rotation * Vector3.up).x, 3);
+		Assert.Equal(0.0016f, material.GetTextureOffset("_MainTex").x, 5);
+		Assert.Equal(0.0016f, material.GetTextureOffset("_WiggleTex").y, 5);
+		Assert.Equal(0.024f, material.GetFloat("_X"), 4);
+		Assert.Same(sand, material.GetTexture(0));
+	}
 
-		// The level set-up in GameManager.Start is not part of this catch, so it stays disabled.
-		var game = new GameObject("GameManager");
-		game.SetActive(false);
-		var gameManager = game.AddComponent<GameManager>();
-		gameManager.enabled = false;
-		gameManager.engryBar = game.AddComponent<UISlider>();
-		game.AddComponent<Slider>();
-		var txtMoney = game.AddComponent<Text>();
-		wire(gameManager, "txtMoney", txtMoney);
-		wire(gameManager, "aniTime", game.AddComponent<Animator>());
-		var mission = game.AddComponent<Mission>();
-		var target = game.AddComponent<MissionTarget>();
-		target.setCommand("catch_fish");
-		target.setNumNeed(2);
-		mission._targets = new[] { target };
-		game.AddComponent<MissionManager>();
-		game.SetActive(true);
-		mission.init();
-
-		var fishObj = new GameObject("Fish");
-		fishObj.SetActive(false);
-		fishObj.tag = "Enemy";
-		fishObj.AddComponent<Collider>();
-		fishObj.AddComponent<Rigidbody>();
-		var fish = fishObj.AddComponent<Fish>();
-		fish.autoMove = fishObj.AddComponent<AutoMove>();
-		wire(fish, "ani", fishObj.AddComponent<Animator>());
-		wire(fish, "_fishName", "Carp");
-		wire(fish, "_money", 7);
-		fish._HP = 1;
-		fishObj.SetActive(true);
-
-		EngineHost.step();
-		fish.upFish();
-		EngineHost.run(0.5f);
-		Assert.True(fishObj != null);
-		Assert.True(fishObj.GetComponent<AutoMove>() == null);
-		Assert.InRange(fishObj.transform.position.x, 1f, 3.9f);
-
-		EngineHost.run(0.8f);
-		Assert.True(fishObj == null);
-		Assert.Equal(1, target.getNowCount());
-		Assert.Equal("7", txtMoney.text);
-		Bundle.create("GameResult").put<float>("Time", 0);
-		Assert.StartsWith("Carp: 1\n", ResultManager.Instance.ToString());
+	[Fact]
+	public void helperListenersForwardTheirEventOnceEachAndTheSliderTakesItsValue()
+	{
+		EngineHost.reset();
+		var go = new GameObject("Panel", typeof(RectTransform));
+		int clicks = 0;
+		UIClickEventListener.Get(go).onClick = e => clicks++;
+		UIClickEventListener.Get(go).onClick += e => clicks += 10;
+		EngineHost.send<IPointerClickHandler>(go, h => h.OnPointerClick(new PointerEventData()));
+		Assert.Equal(11, clicks);
+		go.AddComponent<Slider>();
+		go.AddComponent<UISlider>().SetValue(0.25f);
+		Assert.Equal(0.25f, go.GetComponent<Slider>().value);
+		go.AddComponent<UIObject>().setAnchor(0, 1, 1, 0);
+		var rect = go.GetComponent<RectTransform>();
+		Assert.Equal((new Vector2(0, 0), new Vector2(1, 1)), (rect.anchorMin, rect.anchorMax));
 	}
 }

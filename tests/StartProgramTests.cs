@@ -1,20 +1,20 @@
-using System.IO;
+using Org.Landator.DraveDor;
 using UnityEngine;
 using Xunit;
+using static TestScene;
 
 public class StartProgramTests
 {
 	[Fact]
-	public void typedCommandsGoFromTheTitleThroughALevelToTheResult()
+	public void typedCommandsGoFromTheTitleThroughALevelToTheResultWhenTheTimeRunsOut()
 	{
-		EngineHost.playerPrefsPath = Path.Combine(Path.GetTempPath(), "start-program-test.playerprefs");
-		File.Delete(EngineHost.playerPrefsPath);
-		TestScene.resetRes();
-		Program.start();
-		foreach (string line in new[] { "press BtnStart", "press BtnSelect", "click LevelItem", "press BtnStart" })
-			Program.command(line);
+		play(level1);
 		Assert.Equal("GameScene", EngineHost.sceneName);
 		Program.command("wait 61");
 		Assert.Equal("GameResult", EngineHost.sceneName);
+		Assert.Equal(0f, Bundle.getBundle("GameResult").get<float>("Time"));
+		Assert.Equal("0s", text("Time"));
+		Assert.Empty(starsShown());
+		Assert.False(SelfManager.Instance.getPlayerLevelData(1).clear);
 	}
 }
