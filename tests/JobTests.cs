@@ -91,6 +91,7 @@ public class JobTests
 	public void bornersSpawnTheirFishInTheirAreaAtOnceThenOnScheduleUpToTheirCap()
 	{
 		play(level1);
+		boxAside();
 		List<GameObject> small = all("SmallFish");
 		Assert.Equal(3, small.Count);
 		Assert.All(small, go => Assert.True(Mathf.Abs(go.transform.position.x) > 3.4f || Mathf.Abs(go.transform.position.y) > 3.4f));
@@ -109,6 +110,7 @@ public class JobTests
 	public void fishTurnOnlyWhilePlaying()
 	{
 		play(level1);
+		boxAside();
 		Transform fish = find("SmallFish").transform;
 		Quaternion turn = fish.rotation;
 		Program.command("wait 6");
@@ -123,6 +125,7 @@ public class JobTests
 	public void aSwingCatchesTheFishInReachAndTwoAtOnceAreACombo()
 	{
 		play(level1);
+		boxAside();
 		List<GameObject> fish = all("SmallFish");
 		swingAt(fish[0], fish[1]);
 		Program.command("wait 0.4");
@@ -156,6 +159,7 @@ public class JobTests
 	public void catchingTheLevelsFishCompletesItsMissionWithStarsForTheTimeLeft()
 	{
 		play(level1);
+		boxAside();
 		swingAt(all("SmallFish").ToArray());
 		Program.command("wait 6.5");
 		List<GameObject> rest = all("SmallFish");

@@ -60,6 +60,15 @@ static class TestScene
 	}
 
 	/// <summary>
+	/// Fish that swim into the box are recycled; with the box set back out of their depth, the fish
+	/// counts are the borners' and the catches' alone.
+	/// </summary>
+	public static void boxAside()
+	{
+		find("Box").transform.localPosition = new Vector3(5, -4, 100);
+	}
+
+	/// <summary>
 	/// Puts the fish under the rod's sensor and swings; a catch takes 1.2 s of tweens.
 	/// </summary>
 	public static void swingAt(params GameObject[] fish)
