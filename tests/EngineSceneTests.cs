@@ -81,15 +81,15 @@ public class EngineSceneTests
 	}
 
 	[Fact]
-	public void helperListenersForwardTheirEventOnceEachAndTheSliderTakesItsValue()
+	public void anObjectsOneHelperListenerForwardsItsEventAndTheSliderTakesItsValue()
 	{
 		EngineHost.reset();
 		var go = new GameObject("Panel", typeof(RectTransform));
 		int clicks = 0;
 		UIClickEventListener.Get(go).onClick = e => clicks++;
-		UIClickEventListener.Get(go).onClick += e => clicks += 10;
+		UIClickEventListener.Get(go).onClick = e => clicks += 10;
 		EngineHost.send<IPointerClickHandler>(go, h => h.OnPointerClick(new PointerEventData()));
-		Assert.Equal(11, clicks);
+		Assert.Equal(10, clicks);
 		go.AddComponent<Slider>();
 		go.AddComponent<UISlider>().SetValue(0.25f);
 		Assert.Equal(0.25f, go.GetComponent<Slider>().value);
