@@ -108,7 +108,10 @@ public static class Program
 		return float.Parse(words[at], CultureInfo.InvariantCulture);
 	}
 
-	static bool named(GameObject go, string name)
+	/// <summary>
+	/// The object bears that name, or is a clone of the object that does.
+	/// </summary>
+	public static bool named(GameObject go, string name)
 	{
 		return go.name == name || go.name == name + "(Clone)";
 	}

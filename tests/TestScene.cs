@@ -41,7 +41,7 @@ static class TestScene
 	/// </summary>
 	public static List<GameObject> all(string name)
 	{
-		return EngineHost.sceneObjects().FindAll(go => go.name == name || go.name == name + "(Clone)");
+		return EngineHost.sceneObjects().FindAll(go => Program.named(go, name));
 	}
 
 	public static GameObject find(string name)
