@@ -60,8 +60,7 @@ public class GameManager : Singleton<GameManager>
 		{
 			realtimeSinceStartup += Time.fixedDeltaTime;
 
-			// The clock only runs while Playing; once below zero onGameOver runs on every later
-			// physics step until the scene changes.
+			// The clock only runs while Playing; once below zero onGameOver ends the Playing state.
 			timeNow -= Time.fixedDeltaTime;
 			txtTime.text = Mathf.Floor(timeNow) + "";
 			if (timeNow < 0)
@@ -134,6 +133,7 @@ public class GameManager : Singleton<GameManager>
 
 	public void onGameOver()
 	{
+		status = enumStatus.Ending;
 		GSceneManager.Instance.loadScene("GameResult");
 		Bundle bdl = Bundle.create("GameResult");
 		// Leftover time is stored clamped at 0 for the result screen's score.

@@ -66,8 +66,8 @@ public class MissionList : Singleton<MissionList>
 	}
 
 	/// <summary>
-	/// Each star cell is "description:command:value", so "Catch 10:catch:10" needs 10. Blank cells
-	/// are skipped, which can leave fewer than three targets.
+	/// Each star cell is "description:command:value", so "Catch 10:catch:10" needs 10. Blank or
+	/// missing cells are skipped, which can leave fewer than three targets.
 	/// </summary>
 	public GameObject createStarMissions (LevelData data)
 	{
@@ -80,7 +80,7 @@ public class MissionList : Singleton<MissionList>
 		List<StarTarget> targets = new List<StarTarget> ();
 		foreach (string m in missions) {
 
-			if (m.Trim ().Equals (string.Empty))
+			if (string.IsNullOrWhiteSpace (m))
 				continue;
 			num++;
 
@@ -137,7 +137,7 @@ public class MissionList : Singleton<MissionList>
 		mission.init ();
 
 
-		mission.txtMission.text = this.ToString ();
+		mission.txtMission.text = mission.ToString ();
 		return missionRoot;
 
 
@@ -356,7 +356,7 @@ public class MissionList : Singleton<MissionList>
 	{
 		Debug.Log ("讀取關卡列表...");
 
-		string[] txtContent = this.txtAsset.text.Split ('\n');
+		string[] txtContent = pTxtAsset.text.Split ('\n');
 		int textCount = 0;
 		List<LevelData> list = new List<LevelData> ();
 		foreach (string s in txtContent) {
@@ -395,13 +395,17 @@ public class MissionList : Singleton<MissionList>
 					break;
 				case 4:
 
-					data.target = item;
+					data.title = item;
 					break;
 				case 5:
 
-					data.mission = item;
+					data.target = item;
 					break;
 				case 6:
+
+					data.mission = item;
+					break;
+				case 7:
 
 					data.desc = item;
 					break;	

@@ -49,7 +49,7 @@ public class SoundManager : Singleton<SoundManager>
 	public void playSeButton(GameObject go)
 	{
 		Debug.Log("playSeButton");
-		playSe(Res.Instance.se.seButton, 1);
+		playSe(Res.Instance.se.seButton, go);
 	}
 
 	public void playSe(AudioClip clip, GameObject go)

@@ -66,13 +66,13 @@ public class StarMission : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Reads the first three targets, one per star, so it expects at least three.
+	/// Reads the first three targets, one per star; a star with no target is not won.
 	/// </summary>
 	public bool[] getResult ()
 	{
 		bool[] results = new bool[3];
 		for (int i = 0; i < 3; i++) {
-			results [i] = _targets [i].isComplete;
+			results [i] = i < _targets.Length && _targets [i].isComplete;
 		}
 		return results;
 	}

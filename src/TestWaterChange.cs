@@ -19,8 +19,8 @@ public class TestWaterChange : MonoBehaviour {
 			{
 				if (GUILayout.Button (oneTexture,GUILayout.Height(100),GUILayout.Width(100)))
 				{
-					waterObj.GetComponent<Renderer>().material.SetTexture(0,oneTexture);
-					waterObj.GetComponent<Renderer>().material.SetTexture(0,oneTexture);
+					waterObj.GetComponent<Renderer>().material.SetTexture("_MainTex",oneTexture);
+					waterObj.GetComponent<Renderer>().material.SetTexture("_MainTex",oneTexture);
 				}
 			}
 		}

@@ -77,7 +77,7 @@ public class EngineSceneTests
 		Assert.Equal(0.0016f, material.GetTextureOffset("_MainTex").x, 5);
 		Assert.Equal(0.0016f, material.GetTextureOffset("_WiggleTex").y, 5);
 		Assert.Equal(0.024f, material.GetFloat("_X"), 4);
-		Assert.Same(sand, material.GetTexture(0));
+		Assert.Same(sand, material.GetTexture("_MainTex"));
 	}
 
 	[Fact]

@@ -171,6 +171,16 @@ public class JobTests
 		Assert.True(result.get<bool>("Clear"));
 		Assert.Equal(new[] { true, true, true }, result.get<bool[]>("Star"));
 		Assert.InRange(result.get<float>("Time"), 45, 55);
+
+		play(level1);
+		Object.Destroy(find("Mission"));
+		Object.Destroy(find("StarMission"));
+		Program.command("wait 0");
+		MissionList.Instance.txtAsset = new TextAsset("id,area,time,set,title,target,mission,desc,star1\n"
+			+ "1,1,60,1,Pond,T,Catch a fish:catch_fish:1,D,Clear the level:clear:1\n");
+		MissionList.Instance.loadLevel(Bundle.getBundle("SelectMission").get<LevelData>("SelectMission"));
+		MissionManager.Instance.inputCommand("catch_fish");
+		Assert.Equal(new[] { true, false, false }, Bundle.getBundle("GameResult").get<bool[]>("Star"));
 	}
 
 	[Fact]

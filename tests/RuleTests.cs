@@ -18,6 +18,10 @@ public class RuleTests
 		Assert.Equal(new[] { "1", "2", "3" }, res.levelDatas.Select(l => l.id));
 		Assert.Equal(new[] { 1, 2 }, res.scenes.Select(s => s.ID));
 		Assert.Equal(new[] { "Pond", "Reef" }, res.scenes[0].levels.Select(l => l.title));
+		MissionList list = new GameObject("List").AddComponent<MissionList>();
+		list.load(new TextAsset("id,area,time,set,title,target,mission,desc\n1,1,60,1,Pond,T,M,D\n"));
+		LevelData level = list.levelDatas[0];
+		Assert.Equal(("Pond", "T", "M", "D"), (level.title, level.target, level.mission, level.desc));
 	}
 
 	[Fact]

@@ -191,7 +191,7 @@ namespace UnityEngine
 	{
 		readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
 		readonly Dictionary<string, float> floats = new Dictionary<string, float>();
-		readonly Dictionary<int, Texture> textures = new Dictionary<int, Texture>();
+		readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
 
 		public Material()
 		{
@@ -201,15 +201,15 @@ namespace UnityEngine
 		{
 			offsets = new Dictionary<string, Vector2>(source.offsets);
 			floats = new Dictionary<string, float>(source.floats);
-			textures = new Dictionary<int, Texture>(source.textures);
+			textures = new Dictionary<string, Texture>(source.textures);
 		}
 
 		public void SetTextureOffset(string name, Vector2 value) { offsets[name] = value; }
 		public Vector2 GetTextureOffset(string name) { return offsets.TryGetValue(name, out Vector2 v) ? v : new Vector2(); }
 		public void SetFloat(string name, float value) { floats[name] = value; }
 		public float GetFloat(string name) { return floats.TryGetValue(name, out float v) ? v : 0; }
-		public void SetTexture(int nameID, Texture value) { textures[nameID] = value; }
-		public Texture GetTexture(int nameID) { return textures.TryGetValue(nameID, out Texture t) ? t : null; }
+		public void SetTexture(string name, Texture value) { textures[name] = value; }
+		public Texture GetTexture(string name) { return textures.TryGetValue(name, out Texture t) ? t : null; }
 	}
 
 	public class Renderer : Component
