@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Newtonsoft.Json;
 using UnityEngine;
 
 public class SelfManager : Singleton<SelfManager> {
@@ -81,7 +82,7 @@ public class SelfManager : Singleton<SelfManager> {
 		Debug.Log("JSONSTR = " + json + (json.Equals(string.Empty)));
 		// When nothing is saved the empty JSON is still parsed, and creatFirstData then replaces
 		// the result.
-		dataPlayer = (PlayerSaveData)JsonKit.JsonToObj(json);
+		dataPlayer = JsonConvert.DeserializeObject<PlayerSaveData>(json);
 		if (json.Equals(string.Empty))
 		{
 			creatFirstData();
@@ -90,7 +91,7 @@ public class SelfManager : Singleton<SelfManager> {
 
 	void save()
 	{
-		PlayerPrefs.SetString("PlayerSaveData", JsonKit.ObjToJson(dataPlayer));
+		PlayerPrefs.SetString("PlayerSaveData", JsonConvert.SerializeObject(dataPlayer));
 		// Writes to disk at once so progress survives an abrupt exit.
 		PlayerPrefs.Save();
 	}
