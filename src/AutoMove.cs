@@ -113,7 +113,7 @@ public class AutoMove : MonoBehaviour {
 		}
 
         // Velocity and depth control run in every game state; turning happens only while Playing.
-        if (Singleton<GameManager>.Instance != null && Singleton<GameManager>.Instance.status == GameManager.enumStatus.Playing) {
+        if (GameManager.Instance != null && GameManager.Instance.status == GameManager.enumStatus.Playing) {
 
             Move();
 

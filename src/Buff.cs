@@ -18,7 +18,7 @@ public class Buff : MonoBehaviour {
 	/// </summary>
 	virtual protected void FixedUpdate () {
 		
-        if (isActivity && Singleton<GameManager>.Instance.status == GameManager.enumStatus.Playing) {
+        if (isActivity && GameManager.Instance.status == GameManager.enumStatus.Playing) {
 
             time -= Time.fixedDeltaTime;
 

@@ -25,7 +25,7 @@ public class ControlPanel : MonoBehaviour
 	void Awake ()
 	{
 		// Sets the icon from the current music state so it matches when the panel appears.
-		if (Singleton<SoundManager>.Instance.isBgm ()) {
+		if (SoundManager.Instance.isBgm ()) {
 			btnBgm.sprite = imgBgmOpen;
 		} else {
 			btnBgm.sprite = imgBgmClose;
@@ -38,20 +38,20 @@ public class ControlPanel : MonoBehaviour
 		isOpen = !isOpen;
 		animator.SetBool ("isOpen", isOpen);
 
-		Singleton<SoundManager>.Instance.playSeButton (gameObject);
+		SoundManager.Instance.playSeButton (gameObject);
 	}
 
 	public void clickBgm ()
 	{
-		Singleton<SoundManager>.Instance.playSeButton (gameObject);
+		SoundManager.Instance.playSeButton (gameObject);
 		// The state is read before toggling, so the icon ends up showing the new state.
-		if (Singleton<SoundManager>.Instance.isBgm ()) {
+		if (SoundManager.Instance.isBgm ()) {
 
-			Singleton<SoundManager>.Instance.closeBgm ();
+			SoundManager.Instance.closeBgm ();
 			btnBgm.sprite = imgBgmClose;
 
 		} else {
-			Singleton<SoundManager>.Instance.openBgm ();
+			SoundManager.Instance.openBgm ();
 			btnBgm.sprite = imgBgmOpen;
 		}
 	}

@@ -1,3 +1,4 @@
+using Org.Landator.DraveDor;
 using UnityEngine;
 
 /// <summary>
@@ -7,13 +8,13 @@ public class FishUp : MonoBehaviour
 {
 	public void onReplayClick ()
 	{
-		Singleton<SoundManager>.Instance.playSeButton (gameObject);
-		Singleton<Org.Landator.DraveDor.GSceneManager>.Instance.loadScene ("GameScene");
+		SoundManager.Instance.playSeButton (gameObject);
+		GSceneManager.Instance.loadScene ("GameScene");
 	}
 
 	public void BackClick ()
 	{
-		Singleton<SoundManager>.Instance.playSeButton (gameObject);
-		Singleton<Org.Landator.DraveDor.GSceneManager>.Instance.loadScene ("SelectScene");
+		SoundManager.Instance.playSeButton (gameObject);
+		GSceneManager.Instance.loadScene ("SelectScene");
 	}
 }

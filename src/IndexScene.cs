@@ -1,6 +1,7 @@
+using Org.Landator.DraveDor;
 using UnityEngine;
 
-public class IndexScene : Org.Landator.DraveDor.GScene
+public class IndexScene : GScene
 {
 	protected override void onSceneLoaded ()
 	{
@@ -12,9 +13,9 @@ public class IndexScene : Org.Landator.DraveDor.GScene
 	/// </summary>
 	public void onStartClick ()
 	{
-		Singleton<SoundManager>.Instance.playSeButton (gameObject);
+		SoundManager.Instance.playSeButton (gameObject);
 
-		Singleton<Org.Landator.DraveDor.GSceneManager>.Instance.loadScene ("SelectScene");
+		GSceneManager.Instance.loadScene ("SelectScene");
 
 	}
 

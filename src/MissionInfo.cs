@@ -25,18 +25,18 @@ public class MissionInfo : MonoBehaviour
 
 	public void onStartClick(){
 
-		Singleton<SoundManager>.Instance.playSeButton(gameObject);
+		SoundManager.Instance.playSeButton(gameObject);
 
-		Singleton<GSceneManager>.Instance.loadScene("GameScene");
+		GSceneManager.Instance.loadScene("GameScene");
 	}
 
 	public void onBackClick(){
-		Singleton<SoundManager>.Instance.playSeButton(gameObject);
-		Singleton<GSceneManager>.Instance.loadScene("SelectMission");
+		SoundManager.Instance.playSeButton(gameObject);
+		GSceneManager.Instance.loadScene("SelectMission");
 	}
 
 	public void goSelectFishUp(){
-		Singleton<SoundManager>.Instance.playSeButton(gameObject);
-		Singleton<GSceneManager>.Instance.loadScene("SelectFishUper");
+		SoundManager.Instance.playSeButton(gameObject);
+		GSceneManager.Instance.loadScene("SelectFishUper");
 	}
 }

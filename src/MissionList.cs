@@ -1,3 +1,4 @@
+using Org.Landator.DraveDor;
 using UnityEngine;
 using System.Collections.Generic;
 using System;
@@ -38,7 +39,7 @@ public class MissionList : Singleton<MissionList>
 	public void readyGame ()
 	{
 		Debug.Log ("readyGame");
-		Org.Landator.DraveDor.Bundle bundle = Org.Landator.DraveDor.Bundle.getBundle ("SelectMission");
+		Bundle bundle = Bundle.getBundle ("SelectMission");
 
 		nowLv = bundle.get<LevelData> ("SelectMission");
 		Debug.Log ("NowLv=" + nowLv.id);
@@ -56,13 +57,13 @@ public class MissionList : Singleton<MissionList>
 	/// </summary>
 	public void loadLevel (LevelData lv)
 	{
-		Singleton<ResultManager>.Instance.reset ();
+		ResultManager.Instance.reset ();
 		load (lv, txtAsset);
 
 		LevelData aData = getLevelData (lv);
 		createMissions (aData.mission);
 		createStarMissions (aData);
-		Singleton<GameManager>.Instance.setTime (float.Parse (aData.time));
+		GameManager.Instance.setTime (float.Parse (aData.time));
 	}
 
 	/// <summary>

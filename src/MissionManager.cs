@@ -42,6 +42,6 @@ public class MissionManager : Singleton<MissionManager>
 	void onComplete ()
 	{
 		Debug.Log ("Mission All Complete!!");
-		Singleton<GameManager>.Instance.onMissionComplete ();
+		GameManager.Instance.onMissionComplete ();
 	}
 }

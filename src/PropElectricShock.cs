@@ -14,7 +14,7 @@ public class PropElectricShock : TouchProp
 	/// </summary>
 	protected override void onUse ()
 	{
-		Singleton<SoundManager>.Instance.playSe (Singleton<Res>.Instance.se.seEngry, gameObject);
+		SoundManager.Instance.playSe (Res.Instance.se.seEngry, gameObject);
 		GameObject effect = GameObject.Instantiate (effectObj);
 		effect.transform.position = transform.position;
 		RaycastHit[] catchsObj = Physics.SphereCastAll (transform.position - new Vector3 (0, 0, 1f), 3f, new Vector3 (0, 0, 1f));

@@ -16,7 +16,7 @@ public class ResultScene : MonoBehaviour
 
 	public void Awake()
 	{
-		text.text = Singleton<ResultManager>.Instance.ToString ();
+		text.text = ResultManager.Instance.ToString ();
 
 		Bundle bundle = Bundle.getBundle("GameResult");
 		float time = bundle.get<float> ("Time");
@@ -47,24 +47,24 @@ public class ResultScene : MonoBehaviour
 			LevelData data = bundleLevelInfo.get<LevelData>("SelectMission");
 
 			// The id is stored as a string and must parse as an integer, or this throws.
-			Singleton<SelfManager>.Instance.saveLevelResult (int.Parse(data.id), star, time, 0);
+			SelfManager.Instance.saveLevelResult (int.Parse(data.id), star, time, 0);
 		}
 	}
 
 	public void onStartClick(){
 		
-		Singleton<SoundManager>.Instance.playSeButton(gameObject);
+		SoundManager.Instance.playSeButton(gameObject);
 		
-		Singleton<GSceneManager>.Instance.loadScene("GameScene");
+		GSceneManager.Instance.loadScene("GameScene");
 	}
 	
 	public void onBackClick(){
-		Singleton<SoundManager>.Instance.playSeButton(gameObject);
-		Singleton<GSceneManager>.Instance.loadScene("SelectMission");
+		SoundManager.Instance.playSeButton(gameObject);
+		GSceneManager.Instance.loadScene("SelectMission");
 	}
 	
 	public void goSelectFishUp(){
-		Singleton<SoundManager>.Instance.playSeButton(gameObject);
-		Singleton<GSceneManager>.Instance.loadScene("SelectFishUper");
+		SoundManager.Instance.playSeButton(gameObject);
+		GSceneManager.Instance.loadScene("SelectFishUper");
 	}
 }

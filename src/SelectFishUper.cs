@@ -9,8 +9,8 @@ public class SelectFishUper : MonoBehaviour
 
 	public void onStartClick(){
 		
-		Singleton<SoundManager>.Instance.playSeButton(gameObject);
+		SoundManager.Instance.playSeButton(gameObject);
 		
-		Singleton<GSceneManager>.Instance.loadScene("MissionInfo");
+		GSceneManager.Instance.loadScene("MissionInfo");
 	}
 }

@@ -19,7 +19,7 @@ public class SelectMission : GScene {
 
 	public void onMissionClick(LevelData data){
 
-		Singleton<SoundManager>.Instance.playSeButton(gameObject);
+		SoundManager.Instance.playSeButton(gameObject);
 
 		// MissionInfo and ResultScene both read the level back from this bundle.
 		Bundle bundle = Bundle.create ("SelectMission");
@@ -31,12 +31,12 @@ public class SelectMission : GScene {
 
 		list.setNowLv (data);
 
-		Singleton<GSceneManager>.Instance.loadScene("MissionInfo");
+		GSceneManager.Instance.loadScene("MissionInfo");
 	}
 
 	public void BackClick(){
-		Singleton<SoundManager>.Instance.playSeButton(gameObject);
-		Singleton<GSceneManager>.Instance.loadScene("SelectScene");
+		SoundManager.Instance.playSeButton(gameObject);
+		GSceneManager.Instance.loadScene("SelectScene");
 	}
 	
 	protected override void onSceneLoaded ()
@@ -46,7 +46,7 @@ public class SelectMission : GScene {
 
 	void loadData()
 	{
-		foreach (LevelData oneData in Singleton<Res>.Instance.levelDatas)
+		foreach (LevelData oneData in Res.Instance.levelDatas)
 		{
 			Bundle bundle = Bundle.getBundle("SelectScene");
 			// Area ids on level data are strings, so the integer scene id is turned into text to
@@ -63,7 +63,7 @@ public class SelectMission : GScene {
 				btnItem.setTitle(tmpData.title);
 				
 				// The id is stored as a string and must parse as an integer, or this throws.
-				PlayerLevelData lvData = Singleton<SelfManager>.Instance.getPlayerLevelData(int.Parse(tmpData.id));
+				PlayerLevelData lvData = SelfManager.Instance.getPlayerLevelData(int.Parse(tmpData.id));
 				btnItem.setStar(lvData.star);
 				
 				UIClickEventListener.Get(obj).onClick = (eventData)=>{

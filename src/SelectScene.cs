@@ -23,7 +23,7 @@ public class SelectScene : GScene {
 
 	void loadData()
 	{
-		var scenes = Singleton<Res>.Instance.scenes;
+		var scenes = Res.Instance.scenes;
 		foreach (SceneData oneData in scenes)
 		{
 			addOneSceneView (oneData.ID);
@@ -56,16 +56,16 @@ public class SelectScene : GScene {
 
 
 		btn.onClick.AddListener (() => 
-		                         {Singleton<SoundManager>.Instance.playSeButton(gameObject);
+		                         {SoundManager.Instance.playSeButton(gameObject);
 			Bundle bundle = Bundle.create ("SelectScene");
 			// The id is captured per item, so each button sends its own area.
 			bundle.put ("SceneID", sceneID);
 
-			Singleton<GSceneManager>.Instance.loadScene("SelectMission");
+			GSceneManager.Instance.loadScene("SelectMission");
 		});
 	}
 		public void onStartClick(){
-		Singleton<SoundManager>.Instance.playSeButton(gameObject);
-		Singleton<GSceneManager>.Instance.loadScene("SelectMission");
+		SoundManager.Instance.playSeButton(gameObject);
+		GSceneManager.Instance.loadScene("SelectMission");
 	}
 }

@@ -52,9 +52,9 @@ public class StickGSensor : MonoBehaviour
 		// of 3.
 		if (combo > 1) {
 			objCombo.SetActive (true);
-			Singleton<GameManager>.Instance.changeMoney (combo - 1);
-			Singleton<ResultManager>.Instance.addExtra ("Combo", combo - 1);
-			Singleton<MissionManager>.Instance.inputCommand ("combo_2");
+			GameManager.Instance.changeMoney (combo - 1);
+			ResultManager.Instance.addExtra ("Combo", combo - 1);
+			MissionManager.Instance.inputCommand ("combo_2");
 		}
 
 
