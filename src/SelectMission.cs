@@ -55,7 +55,7 @@ public class SelectMission : GScene {
 
 			if (oneData.area == selectSceneID)
 			{
-				GameObject obj = Instantiate (prefabUILevelItem) as GameObject;
+				GameObject obj = Instantiate (prefabUILevelItem);
 				obj.transform.SetParent (UILevelRoot.transform, false);
 				LevelButtonItem btnItem = obj.GetComponent<LevelButtonItem>();
 				// A local copy per item so each click handler keeps its own level.

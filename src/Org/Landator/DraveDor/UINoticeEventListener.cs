@@ -31,7 +31,7 @@ namespace Org.Landator.DraveDor
 		/// </summary>
 		static public UIDragEventListener Get(GameObject go)
 		{
-			UIDragEventListener listener = go.GetComponent<UIDragEventListener>() as UIDragEventListener;
+			UIDragEventListener listener = go.GetComponent<UIDragEventListener>();
 			if (listener == null) listener = go.AddComponent<UIDragEventListener>();
 			return listener;
 		}
@@ -57,7 +57,7 @@ namespace Org.Landator.DraveDor
 		
 		static public UIDropEventListener Get(GameObject go)
 		{
-			UIDropEventListener listener = go.GetComponent<UIDropEventListener>() as UIDropEventListener;
+			UIDropEventListener listener = go.GetComponent<UIDropEventListener>();
 			if (listener == null) listener = go.AddComponent<UIDropEventListener>();
 			return listener;
 		}
@@ -82,7 +82,7 @@ namespace Org.Landator.DraveDor
 		
 		static public UIBeginDragEventListener Get(GameObject go)
 		{
-			UIBeginDragEventListener listener = go.GetComponent<UIBeginDragEventListener>() as UIBeginDragEventListener;
+			UIBeginDragEventListener listener = go.GetComponent<UIBeginDragEventListener>();
 			if (listener == null) listener = go.AddComponent<UIBeginDragEventListener>();
 			return listener;
 		}
@@ -107,7 +107,7 @@ namespace Org.Landator.DraveDor
 		
 		static public UIEndDragEventListener Get(GameObject go)
 		{
-			UIEndDragEventListener listener = go.GetComponent<UIEndDragEventListener>() as UIEndDragEventListener;
+			UIEndDragEventListener listener = go.GetComponent<UIEndDragEventListener>();
 			if (listener == null) listener = go.AddComponent<UIEndDragEventListener>();
 			return listener;
 		}
@@ -132,7 +132,7 @@ namespace Org.Landator.DraveDor
 		
 		static public UIScrollEventListener Get(GameObject go)
 		{
-			UIScrollEventListener listener = go.GetComponent<UIScrollEventListener>() as UIScrollEventListener;
+			UIScrollEventListener listener = go.GetComponent<UIScrollEventListener>();
 			if (listener == null) listener = go.AddComponent<UIScrollEventListener>();
 			return listener;
 		}
@@ -157,7 +157,7 @@ namespace Org.Landator.DraveDor
 		
 		static public UIUpdateSelectedEventListener Get(GameObject go)
 		{
-			UIUpdateSelectedEventListener listener = go.GetComponent<UIUpdateSelectedEventListener>() as UIUpdateSelectedEventListener;
+			UIUpdateSelectedEventListener listener = go.GetComponent<UIUpdateSelectedEventListener>();
 			if (listener == null) listener = go.AddComponent<UIUpdateSelectedEventListener>();
 			return listener;
 		}
@@ -182,7 +182,7 @@ namespace Org.Landator.DraveDor
 		
 		static public UISelectEventListener Get(GameObject go)
 		{
-			UISelectEventListener listener = go.GetComponent<UISelectEventListener>() as UISelectEventListener;
+			UISelectEventListener listener = go.GetComponent<UISelectEventListener>();
 			if (listener == null) listener = go.AddComponent<UISelectEventListener>();
 			return listener;
 		}
@@ -207,7 +207,7 @@ namespace Org.Landator.DraveDor
 		
 		static public UIDeselectEventListener Get(GameObject go)
 		{
-			UIDeselectEventListener listener = go.GetComponent<UIDeselectEventListener>() as UIDeselectEventListener;
+			UIDeselectEventListener listener = go.GetComponent<UIDeselectEventListener>();
 			if (listener == null) listener = go.AddComponent<UIDeselectEventListener>();
 			return listener;
 		}
@@ -232,7 +232,7 @@ namespace Org.Landator.DraveDor
 		
 		static public UICancelEventListener Get(GameObject go)
 		{
-			UICancelEventListener listener = go.GetComponent<UICancelEventListener>() as UICancelEventListener;
+			UICancelEventListener listener = go.GetComponent<UICancelEventListener>();
 			if (listener == null) listener = go.AddComponent<UICancelEventListener>();
 			return listener;
 		}
@@ -258,7 +258,7 @@ namespace Org.Landator.DraveDor
 		
 		static public UIMoveEventListener Get(GameObject go)
 		{
-			UIMoveEventListener listener = go.GetComponent<UIMoveEventListener>() as UIMoveEventListener;
+			UIMoveEventListener listener = go.GetComponent<UIMoveEventListener>();
 			if (listener == null) listener = go.AddComponent<UIMoveEventListener>();
 			return listener;
 		}
@@ -280,7 +280,7 @@ namespace Org.Landator.DraveDor
 		
 		static public UIDownEventListener Get(GameObject go)
 		{
-			UIDownEventListener listener = go.GetComponent<UIDownEventListener>() as UIDownEventListener;
+			UIDownEventListener listener = go.GetComponent<UIDownEventListener>();
 			if (listener == null) listener = go.AddComponent<UIDownEventListener>();
 			return listener;
 		}
@@ -302,7 +302,7 @@ namespace Org.Landator.DraveDor
 		
 		static public UIClickEventListener Get(GameObject go)
 		{
-			UIClickEventListener listener = go.GetComponent<UIClickEventListener>() as UIClickEventListener;
+			UIClickEventListener listener = go.GetComponent<UIClickEventListener>();
 			if (listener == null) listener = go.AddComponent<UIClickEventListener>();
 			return listener;
 		}
