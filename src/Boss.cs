@@ -58,16 +58,15 @@ public class Boss : Fish, IFish, IMissionAble
 		{
 			Destroy(w.gameObject);
 		}
-		var animator = ani;
 		// AutoMove is removed and the body made kinematic so neither movement nor physics fights
 		// the tweens.
 		Destroy(gameObject.GetComponent<AutoMove>());
 		gameObject.GetComponent<Rigidbody>().isKinematic = true;
-		animator.SetBool("Idle", false);
-		animator.SetBool("TurnL", false);
-		animator.SetBool("TurnR", false);
-		animator.SetBool("Walk", false);
-		animator.SetBool("Catch", true);
+		ani.SetBool("Idle", false);
+		ani.SetBool("TurnL", false);
+		ani.SetBool("TurnR", false);
+		ani.SetBool("Walk", false);
+		ani.SetBool("Catch", true);
 
 		// Moving one unit nearer on z draws the caught boss in front of live fish.
 		transform.localPosition = new Vector3(

@@ -93,14 +93,13 @@ public class Fish : MonoBehaviour, IFish, IMissionAble
 		SoundManager.Instance.playSe(Res.Instance.se.seWater, this.gameObject);
 		this.transform.SetParent(Camera.main.transform);
 
-		var animator = ani;
 		Destroy(gameObject.GetComponent<AutoMove>());
 		gameObject.GetComponent<Rigidbody>().isKinematic = true;
-		animator.SetBool("Idle", false);
-		animator.SetBool("TurnL", false);
-		animator.SetBool("TurnR", false);
-		animator.SetBool("Walk", false);
-		animator.SetBool("Catch", true);
+		ani.SetBool("Idle", false);
+		ani.SetBool("TurnL", false);
+		ani.SetBool("TurnR", false);
+		ani.SetBool("Walk", false);
+		ani.SetBool("Catch", true);
 
 		transform.localPosition = new Vector3(
 			transform.localPosition.x,

@@ -94,8 +94,7 @@ public class FishBorner : MonoBehaviour
 			y = Random.Range(-1 * rang / 2, rang / 2);
 		}
 
-		Vector3 randPos = new Vector3(x, y, 1);
-		return randPos;
+		return new Vector3(x, y, 1);
 	}
 
 	void firstBorn()

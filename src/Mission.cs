@@ -57,8 +57,7 @@ public class Mission : MonoBehaviour
 			counter += fishRate[i];
 			if (randNum <= counter)
 			{
-				var fishObj = GameObject.Instantiate<GameObject>(this.fishObj[i]);
-				return fishObj;
+				return GameObject.Instantiate<GameObject>(fishObj[i]);
 			}
 		}
 		// Reached only when the weights total zero or less.

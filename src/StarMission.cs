@@ -45,8 +45,7 @@ public class StarMission : MonoBehaviour
 			
 			num1 += fishRate [i];
 			if (rand <= num1) {
-				GameObject result = GameObject.Instantiate (fishObj [i]);
-				return result;
+				return GameObject.Instantiate (fishObj [i]);
 			}
 		}
 		return null;

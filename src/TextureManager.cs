@@ -6,8 +6,7 @@ public class TextureManager : Singleton<TextureManager>
 	public Texture getTexture(string texName)
 	{
 		// Loads from Resources/Texture; a missing name gives null.
-		Texture tex = Resources.Load("Texture/" + texName) as Texture;
-		return tex;
+		return Resources.Load("Texture/" + texName) as Texture;
 	}
 
 	/// <summary>
@@ -15,7 +14,6 @@ public class TextureManager : Singleton<TextureManager>
 	/// </summary>
 	public Sprite getSprite(string spriteName)
 	{
-		Sprite sprite = null;
-		return sprite;
+		return null;
 	}
 }
