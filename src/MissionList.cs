@@ -176,16 +176,16 @@ public class MissionList : Singleton<MissionList>
 				continue;
 			}
 
-			var list1 = s.Split (new char[]{ ',' });
+			var fields = s.Split (new char[]{ ',' });
 			// Rows with six or fewer fields, such as blank lines, are skipped. Columns past index
 			// 10 are ignored.
-			if (list1.Length > 5) {
-				if (list1 [1].Equals (level.set)) {
+			if (fields.Length > 5) {
+				if (fields [1].Equals (level.set)) {
 					GameObject go = new GameObject ("LevelDetailData");
 					go.transform.SetParent (gameObject.transform, false);
 					LevelDetailData data = go.AddComponent<LevelDetailData> ();
 					int idx = 0;
-					foreach (var item in list1) {
+					foreach (var item in fields) {
 						switch (idx) {
 						case 0:
 							data.sn = item;
@@ -284,15 +284,15 @@ public class MissionList : Singleton<MissionList>
 				continue;
 			}
 
-			var list1 = s.Split (new char[]{ ',' });
+			var fields = s.Split (new char[]{ ',' });
 			// A row with fewer than 13 fields leaves some star fields unset.
-			if (list1.Length > 5) {
-				if (list1 [0] == level.id) {
+			if (fields.Length > 5) {
+				if (fields [0] == level.id) {
 					GameObject go = new GameObject ("LevelData");
 					go.transform.SetParent (gameObject.transform, false);
 					LevelData data = go.AddComponent<LevelData> ();
 					int idx = 0;
-					foreach (var item in list1) {
+					foreach (var item in fields) {
 						switch (idx) {
 						case 0:
 							data.id = item;
@@ -366,13 +366,13 @@ public class MissionList : Singleton<MissionList>
 				continue;
 			}
 
-			var list1 = s.Split (new char[]{ ',' });
+			var fields = s.Split (new char[]{ ',' });
 			GameObject go = new GameObject ("LevelData");
 			go.transform.SetParent (gameObject.transform, false);
 			LevelData data = go.AddComponent<LevelData> ();
 			int idx = 0;
 
-			foreach (var item in list1) {
+			foreach (var item in fields) {
 
 
 				switch (idx) {

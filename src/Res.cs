@@ -128,13 +128,13 @@ public class Res : Singleton<Res>
 				continue;
 			}
 
-			var list1 = s.Split (new char[]{ ',' });
-			if (list1.Length > 5) { //防止讀取到空行
+			var fields = s.Split (new char[]{ ',' });
+			if (fields.Length > 5) { //防止讀取到空行
 				GameObject go = new GameObject ("LevelData_");
 				go.transform.SetParent (gameObject.transform, false);
 				LevelData data = go.AddComponent<LevelData> ();
 				int idx = 0;
-				foreach (var item in list1) {
+				foreach (var item in fields) {
 					switch (idx) {
 					case 0:
 						

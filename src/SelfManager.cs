@@ -63,11 +63,11 @@ public class SelfManager : Singleton<SelfManager> {
 	/// </summary>
 	public PlayerLevelData getPlayerLevelData(int levelID)
 	{
-		foreach (PlayerLevelData data1 in dataPlayer.lvDatas)
+		foreach (PlayerLevelData data in dataPlayer.lvDatas)
 		{
-			if (data1.id == levelID)
+			if (data.id == levelID)
 			{
-				return data1;
+				return data;
 			}
 		}
 		var newData = new PlayerLevelData(levelID);

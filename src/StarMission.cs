@@ -40,11 +40,11 @@ public class StarMission : MonoBehaviour
 		}
 
 		int rand = Random.Range (1, total + 1);
-		int num1 = 0;
+		int counter = 0;
 		for (int i=0; i<fishRate.Length; i++) {
 			
-			num1 += fishRate [i];
-			if (rand <= num1) {
+			counter += fishRate [i];
+			if (rand <= counter) {
 				return GameObject.Instantiate (fishObj [i]);
 			}
 		}

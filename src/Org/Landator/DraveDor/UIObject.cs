@@ -7,11 +7,11 @@ namespace Org.Landator.DraveDor
 	/// </summary>
 	public class UIObject : MonoBehaviour
 	{
-		private RectTransform _restTransform;
-		public RectTransform restTransform{
+		private RectTransform _rectTransform;
+		public RectTransform rectTransform{
 			get{
-				if(_restTransform == null) _restTransform =gameObject.GetComponent<RectTransform>();
-				return _restTransform;
+				if(_rectTransform == null) _rectTransform =gameObject.GetComponent<RectTransform>();
+				return _rectTransform;
 			}
 		}
 
@@ -22,12 +22,12 @@ namespace Org.Landator.DraveDor
 		/// </summary>
 		public void setSize(Vector2 size)
 		{
-			restTransform.sizeDelta = size;
+			rectTransform.sizeDelta = size;
 		}
 
 		public void setPosition(Vector2 pos)
 		{
-			restTransform.anchoredPosition = pos;
+			rectTransform.anchoredPosition = pos;
 		}
 
 		/// <summary>
@@ -36,13 +36,13 @@ namespace Org.Landator.DraveDor
 		/// </summary>
 		public void setAnchor(float left,float top,float right,float down)
 		{
-			restTransform.anchorMin = new Vector2(left,down);
-			restTransform.anchorMax = new Vector2(right,top);
+			rectTransform.anchorMin = new Vector2(left,down);
+			rectTransform.anchorMax = new Vector2(right,top);
 		}
 
 		public void setPivot(Vector2 pivot)
 		{
-			restTransform.pivot = pivot;
+			rectTransform.pivot = pivot;
 		}
 
 	}
