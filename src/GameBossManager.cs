@@ -19,8 +19,7 @@ public class GameBossManager : Singleton<GameManager>
 	// Use this for initialization
 	void Start()
 	{
-		// -1 keeps the screen from sleeping during play.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		var missionList = FindObjectOfType<MissionList>();
 		missionList.readyGame();

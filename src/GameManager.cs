@@ -47,7 +47,7 @@ public class GameManager : Singleton<GameManager>
 	// Use this for initialization
 	void Start()
 	{
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		var missionList = FindObjectOfType<MissionList>();
 		missionList.readyGame();
