@@ -177,7 +177,7 @@ public class MissionList : Singleton<MissionList>
 			}
 
 			var fields = s.Split (new char[]{ ',' });
-			// Rows with six or fewer fields, such as blank lines, are skipped. Columns past index
+			// Rows with five or fewer fields, such as blank lines, are skipped. Columns past index
 			// 10 are ignored.
 			if (fields.Length > 5) {
 				if (fields [1].Equals (level.set)) {

@@ -114,7 +114,7 @@ public class Res : Singleton<Res>
 	}
 
 	/// <summary>
-	/// Skips the header and any row of six or fewer fields. Fills columns 0–7 only, so star goals
+	/// Skips the header and any row of five or fewer fields. Fills columns 0–7 only, so star goals
 	/// stay unset here.
 	/// </summary>
 	public void loadLevelData ()
