@@ -112,7 +112,7 @@ public class GameManager : Singleton<GameManager>
 		}
 		else
 		{
-			numEngry = 100;
+			numEngry = numEngryMax;
 			engryBar.SetValue(numEngry / numEngryMax);
 		}
 		txtStickCount.text = numStick + "";
