@@ -42,7 +42,7 @@ public class StickMoveSensor : MonoBehaviour
 		if (v2.y > areaMax.y) {
 			v2 = new Vector2 (v2.x, areaMax.y);
 		}
-		if (v2.y < areaMin.x) {
+		if (v2.y < areaMin.y) {
 			v2 = new Vector2 (v2.x, areaMin.y);
 		}
 		return v2;

@@ -20,7 +20,6 @@ public class TestWaterChange : MonoBehaviour {
 				if (GUILayout.Button (oneTexture,GUILayout.Height(100),GUILayout.Width(100)))
 				{
 					waterObj.GetComponent<Renderer>().material.SetTexture("_MainTex",oneTexture);
-					waterObj.GetComponent<Renderer>().material.SetTexture("_MainTex",oneTexture);
 				}
 			}
 		}
