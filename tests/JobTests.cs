@@ -8,8 +8,7 @@ using Xunit;
 using static TestScene;
 
 /// <summary>
-/// A test for each job of the game (J1 to J20 in ../shared/JOBS.md), through the start program's
-/// scenes and typed commands.
+/// A test for each job of the game, through the start program's scenes and typed commands.
 /// </summary>
 public class JobTests
 {
